@@ -46,6 +46,9 @@ public class devolverCarta : MonoBehaviour {
 			} else if (PlayerPrefs.GetString ("baraja", "normal") == "Dragon2") {
 				cartaTrans = Resources.Load<Sprite> ("Imagenes/barajas/cartaDragon2Trans");
 				cartaTrans.name = "CartaTransparente";
+			} else if (PlayerPrefs.GetString ("baraja", "normal") == "GSN") {
+				cartaTrans = Resources.Load<Sprite> ("Imagenes/barajas/gsnTrans");
+				cartaTrans.name = "CartaTransparente";
 			}
 			Invoke ("cambio3", 2);
 		}

@@ -97,6 +97,15 @@ public class RuleTests : Play
     }
 
     [Fact]
+    public void AReturnedCardLeavesTheChosenDecksBlank()
+    {
+        PlayerPrefs.SetInt("GSN", 1);
+        Hand("3r");
+        Do("tap barajaGSN", "wait 2.5", "tap " + Slot(1), "tap Jugada1");
+        Assert.Same(Resources.Load<Sprite>("Imagenes/barajas/gsnTrans"), Get<Image>("Jugada1").sprite);
+    }
+
+    [Fact]
     public void DealingWithCardsInPlayOrNoneLeftShowsANotice()
     {
         Hand("3r");
