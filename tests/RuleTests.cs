@@ -27,16 +27,16 @@ public class RuleTests : Play
     }
 
     [Fact]
-    public void CardsWaitForTheStartAndForAScoredPlayToClear()
+    public void CardsWaitForTheStartAndAPlayBeingScoredIsNotTakenBack()
     {
         Game();
         Get<Image>(Slot(1)).sprite = Resources.Load<Sprite>("Cartas/3r");
         Do("tap " + Slot(1));
         Assert.Equal("CartaTransparente", Sprite("Jugada1"));
 
-        Hand("4r", "4a", "4am", "1r");
-        Do("tap " + Slot(1), "tap " + Slot(2), "tap " + Slot(3), "tap " + Slot(4));
-        Assert.Equal("1r", Sprite(Slot(4)));
+        Hand("4r", "4a", "4am");
+        Do("tap " + Slot(1), "tap " + Slot(2), "tap " + Slot(3), "tap Jugada1");
+        Assert.Equal("4r", Sprite("Jugada1"));
     }
 
     [Fact]
