@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public enum KeyCode { Escape }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Stationary, Ended }
 
     public struct Touch
     {

@@ -7,7 +7,7 @@ using UnityEngine.Events;
 
 namespace UnityEngine.UI
 {
-    public enum TextAnchor { UpperLeft, MiddleLeft, MiddleCenter }
+    public enum TextAnchor { MiddleLeft }
 
     public class Image : Component
     {
@@ -51,7 +51,7 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.EventSystems
 {
-    public enum EventTriggerType { PointerDown, PointerUp, PointerClick }
+    public enum EventTriggerType { PointerDown }
 
     public class BaseEventData
     {
