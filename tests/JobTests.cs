@@ -78,7 +78,8 @@ public class JobTests : Play
     public void APlayOfOneSuitScoresItsHighestTimesTenPlusTwentyAfterASecond()
     {
         Hand("3r", "4r", "5r");
-        Do("tap " + Slot(1), "tap " + Slot(2), "tap " + Slot(3), "wait 0.1");
+        PlayFirstThree();
+        Do("wait 0.1");
         Assert.Equal("70", Get<Text>("puntosJugada").text);
         Assert.Equal("0", Get<Text>("puntos").text);
         Assert.True(Played("shine") && Played("shineParticles"));
@@ -113,7 +114,8 @@ public class JobTests : Play
     public void BestScoreRisesWhenBeatenAndIsKept()
     {
         Hand("3r", "4r", "5r");
-        Do("tap " + Slot(1), "tap " + Slot(2), "tap " + Slot(3), "wait 1.1");
+        PlayFirstThree();
+        Do("wait 1.1");
         Assert.Equal("Best: 70", Get<Text>("best").text);
         Game();
         Assert.Equal("Best: 70", Get<Text>("best").text);
@@ -136,7 +138,8 @@ public class JobTests : Play
     public void RestartEmptiesTheTableZeroesTheScoreAndDealsAgain()
     {
         Hand("3r", "4r", "5r", "8a");
-        Do("tap " + Slot(1), "tap " + Slot(2), "tap " + Slot(3), "wait 1.1", "tap " + Slot(4));
+        PlayFirstThree();
+        Do("wait 1.1", "tap " + Slot(4));
         Do("tap terminar", "wait 2", "tap terminar", "wait 3.9");
         Assert.Null(GameObject.Find("startPrefab(Clone)"));
         Do("wait 0.2");

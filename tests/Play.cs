@@ -43,6 +43,8 @@ public abstract class Play : IDisposable
         Program.Frames(1);
     }
 
+    protected static void PlayFirstThree() => Do("tap " + Slot(1), "tap " + Slot(2), "tap " + Slot(3));
+
     /// <summary>Whether a clone of the named sound or particles is playing.</summary>
     protected static bool Played(string name) => Engine.Objects.Any(g => g.name.StartsWith(name + "(Clone)")
         && (g.GetComponent<AudioSource>()?.isPlaying == true || g.GetComponent<ParticleSystem>()?.isPlaying == true));

@@ -20,7 +20,7 @@ public class RuleTests : Play
         foreach (string[] cards in new[] { new[] { "4r", "4a", "5am" }, new[] { "3r", "5a", "6am" }, new[] { "4r", "5a", "7am" } })
         {
             Hand(cards);
-            Do("tap " + Slot(1), "tap " + Slot(2), "tap " + Slot(3));
+            PlayFirstThree();
             Assert.Equal(cards[1], Sprite("Jugada2"));
             Assert.Equal("CartaTransparente", Sprite("Jugada3"));
         }
@@ -35,7 +35,8 @@ public class RuleTests : Play
         Assert.Equal("CartaTransparente", Sprite("Jugada1"));
 
         Hand("4r", "4a", "4am");
-        Do("tap " + Slot(1), "tap " + Slot(2), "tap " + Slot(3), "tap Jugada1");
+        PlayFirstThree();
+        Do("tap Jugada1");
         Assert.Equal("4r", Sprite("Jugada1"));
     }
 
@@ -43,11 +44,13 @@ public class RuleTests : Play
     public void ThreeEqualValuesScoreTheValuePlusTenAndAMixedRunItsLowest()
     {
         Hand("4r", "4a", "4am");
-        Do("tap " + Slot(1), "tap " + Slot(2), "tap " + Slot(3), "wait 1.1");
+        PlayFirstThree();
+        Do("wait 1.1");
         Assert.Equal("50", Get<Text>("puntos").text);
 
         Hand("3r", "4a", "5am");
-        Do("tap " + Slot(1), "tap " + Slot(2), "tap " + Slot(3), "wait 1.1");
+        PlayFirstThree();
+        Do("wait 1.1");
         Assert.Equal("30", Get<Text>("puntos").text);
     }
 
