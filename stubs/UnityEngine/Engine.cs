@@ -11,13 +11,15 @@ namespace UnityEngine
     {
         internal static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
         internal static readonly List<(float due, MonoBehaviour target, string method)> invokes = new List<(float, MonoBehaviour, string)>();
+        internal static readonly List<(float due, Object target)> destroys = new List<(float, Object)>();
         internal static readonly List<(MonoBehaviour owner, IEnumerator routine)> coroutines = new List<(MonoBehaviour, IEnumerator)>();
 
         public static IReadOnlyList<GameObject> Objects => GameObject.live;
 
         /// <summary>
         /// One frame, as Unity runs it: Start on scripts that have not started, Update on every live
-        /// script, the invokes that fall due, then the coroutines and the scene being loaded.
+        /// script, the invokes and delayed destroys that fall due, then the coroutines and the scene
+        /// being loaded.
         /// </summary>
         public static void Frame()
         {
@@ -37,6 +39,9 @@ namespace UnityEngine
             foreach (var i in due)
                 if (i.target)
                     Call(i.target, i.method);
+            foreach (var d in destroys.FindAll(d => d.due <= Time.time))
+                Object.Destroy(d.target);
+            destroys.RemoveAll(d => d.due <= Time.time);
             foreach (var c in coroutines.ToArray())
                 if (!c.owner || !c.routine.MoveNext())
                     coroutines.Remove(c);

@@ -38,6 +38,9 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Destroys the object once t game seconds have passed.</summary>
+        public static void Destroy(Object o, float t) => Engine.destroys.Add((Time.time + t, o));
+
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             T copy = Instantiate(original);
@@ -177,6 +180,8 @@ namespace UnityEngine
 
         /// <summary>Calls the named method, private ones too, once delay game seconds have passed.</summary>
         public void Invoke(string methodName, float time) => Engine.invokes.Add((Time.time + time, this, methodName));
+
+        public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName);
 
         public void StartCoroutine(IEnumerator routine)
         {
