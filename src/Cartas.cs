@@ -233,18 +233,21 @@ public class Cartas : MonoBehaviour
             puntospText.text = puntosp.ToString();
 
             // This block runs every frame until the slots are cleared, and sonarShine limits the
-            // sound and particles to one set per completed play.
+            // sound and particles to one set per completed play. Each clone is removed two seconds
+            // later, after it has played.
             if (sonarShine == true)
             {
-                shine = Instantiate(shine);
-                shineParticles = Instantiate(shineParticles);
-                shine.Play();
-                shineParticles.Play();
+                AudioSource clonShine = Instantiate(shine);
+                ParticleSystem clonShineParticles = Instantiate(shineParticles);
+                clonShine.Play();
+                clonShineParticles.Play();
+                Destroy(clonShine.gameObject, 2f);
+                Destroy(clonShineParticles.gameObject, 2f);
                 sonarShine = false;
             }
            
-            // This call is queued on every frame while the slots are full. Only the first call
-            // finds finronda at 1, so the points are added once.
+            // This call is queued on every frame while the slots are full. The first call adds
+            // the points and cancels the rest, so the next play still waits its full second.
             Invoke("JuegoParcialTerminado", 1f);
         }
 
@@ -267,8 +270,9 @@ public class Cartas : MonoBehaviour
                     // playDestroy limits the discard sound to one play per touch.
                     if (playDestroy == true)
                     {
-                        destroySourse = Instantiate(destroySourse);
-                        destroySourse.Play();
+                        AudioSource clonDestroy = Instantiate(destroySourse);
+                        clonDestroy.Play();
+                        Destroy(clonDestroy.gameObject, 2f);
                         playDestroy = false;
                     }
                     carta.sprite = cartaTrans;
@@ -299,7 +303,8 @@ public class Cartas : MonoBehaviour
     {
         if(finronda == 0 && restart.istart == 1)
         { 
-            dealSourse = Instantiate(dealSourse);
+            AudioSource clonDeal = Instantiate(dealSourse);
+            Destroy(clonDeal.gameObject, 2f);
 
             // A blank sprite matches no list and keeps the previous valor and color. The
             // empty-slot checks below then refuse the play.
@@ -325,7 +330,7 @@ public class Cartas : MonoBehaviour
             // The first slot takes any card.
             if (jugada1.sprite.name == "CartaTransparente" && this.gameObject.GetComponent<Image>().sprite.name != "CartaTransparente")
             {
-                dealSourse.Play();
+                clonDeal.Play();
                 jugada1.sprite = carta.sprite;
                 carta.sprite = cartaTrans;
                 valor1 = valor;
@@ -339,7 +344,7 @@ public class Cartas : MonoBehaviour
                 // still be completed. For example, 5 accepts 3 to 7.
                 if (valor == valor1 || valor == valor1 + 1 || valor == valor1 - 1 || (valor == valor1 + 2) || (valor == valor1 - 2))
                 {
-                    dealSourse.Play();
+                    clonDeal.Play();
                     jugada2.sprite = carta.sprite;
                     carta.sprite = cartaTrans;
                     valor2 = valor;
@@ -357,7 +362,7 @@ public class Cartas : MonoBehaviour
                 if (valor == valor1 && valor == valor2)
                 {
 
-                    dealSourse.Play();
+                    clonDeal.Play();
                     jugada3.sprite = carta.sprite;
                     carta.sprite = cartaTrans;
                     valor3 = valor;
@@ -368,7 +373,7 @@ public class Cartas : MonoBehaviour
 
                     // This fills the gap between two values that are two apart. For example, 3 and
                     // 5 accept only 4.
-                    dealSourse.Play();
+                    clonDeal.Play();
                     jugada3.sprite = carta.sprite;
                     carta.sprite = cartaTrans;
                     valor3 = valor;
@@ -383,7 +388,7 @@ public class Cartas : MonoBehaviour
 
                     // This extends two adjacent values at either end. For example, 4 and 5 accept
                     // 3 or 6.
-                    dealSourse.Play();
+                    clonDeal.Play();
                     jugada3.sprite = carta.sprite;
                     carta.sprite = cartaTrans;
                     valor3 = valor;
@@ -468,6 +473,7 @@ public class Cartas : MonoBehaviour
             puntosText.text = puntos.ToString();
             puntospText.text = string.Empty;
             finronda = 0;
+            CancelInvoke("JuegoParcialTerminado");
 
         }
             

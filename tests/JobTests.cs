@@ -72,6 +72,8 @@ public class JobTests : Play
         Do("tap " + Slot(3), "tap " + Slot(4));
         Assert.Equal("5a", Sprite("Jugada2"));
         Assert.Equal("4am", Sprite("Jugada3"));
+        Do("wait 2.1");
+        Assert.DoesNotContain(Engine.Objects, g => g.name.StartsWith("deal("));
     }
 
     [Fact]
@@ -87,6 +89,8 @@ public class JobTests : Play
         Assert.Equal("70", Get<Text>("puntos").text);
         Assert.Equal("", Get<Text>("puntosJugada").text);
         Assert.Equal("CartaTransparente", Sprite("Jugada3"));
+        Do("wait 1");
+        Assert.DoesNotContain(Engine.Objects, g => g.name.StartsWith("shine") && g.name.EndsWith("(Clone)"));
     }
 
     [Fact]
