@@ -60,18 +60,18 @@ public class startScript : MonoBehaviour {
 		// The restart button appears only after more than 4 seconds from the payout time; clearing
 		// restart.restart keeps it to one spawn.
 		if(Time.time - restart.timer >4&&restart.restart==true) {
-			GameObject antPrefab = Instantiate (startPrefab, new Vector3 (0f, 0f, 0f), Quaternion.identity);
-			antPrefab.transform.SetParent(canvas.transform,false);
-			antPrefab.GetComponent<Image> ().sprite = restartS;
+			GameObject restartButton = Instantiate (startPrefab, new Vector3 (0f, 0f, 0f), Quaternion.identity);
+			restartButton.transform.SetParent(canvas.transform,false);
+			restartButton.GetComponent<Image> ().sprite = restartS;
 			isRestartSprOn = true;
 			restart.restart = false;
 			// The button is a new prefab instance, so its PointerDown handler is attached here at
 			// runtime.
-			EventTrigger.Entry entryq = new EventTrigger.Entry();
-			entryq.eventID = EventTriggerType.PointerDown;
-			entryq.callback.RemoveAllListeners();
-			entryq.callback.AddListener(delegate { pressRestartv(); });
-			antPrefab.gameObject.AddComponent<EventTrigger>().triggers.Add(entryq);
+			EventTrigger.Entry entry = new EventTrigger.Entry();
+			entry.eventID = EventTriggerType.PointerDown;
+			entry.callback.RemoveAllListeners();
+			entry.callback.AddListener(delegate { pressRestartv(); });
+			restartButton.gameObject.AddComponent<EventTrigger>().triggers.Add(entry);
 
 		}
 	}

@@ -171,9 +171,9 @@ public class terminarScript : MonoBehaviour {
 			gameObject.GetComponent<Image> ().sprite = muchasMon;
 			plinCaja = true;
 			// newCoins is a float, so it is rounded before being stored as an int.
-			int a = Mathf.RoundToInt (newCoins);
-			PlayerPrefs.SetInt ("coins", a);
-			monedas.text = a.ToString ();
+			int roundedCoins = Mathf.RoundToInt (newCoins);
+			PlayerPrefs.SetInt ("coins", roundedCoins);
+			monedas.text = roundedCoins.ToString ();
 			// Marks the payout time; startScript waits 4 seconds from it.
 			timer = Time.time;
 			restart=true;
