@@ -173,7 +173,6 @@ public class Mazo : MonoBehaviour
                     // first three positions can be filled.
                     if (cartas.Count == 0)
                     {
-                        i = 100;
                         break;
                     }
                     // Random.Range with int bounds excludes the upper bound, so rand is always a
